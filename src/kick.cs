@@ -26,25 +26,25 @@ public class kick : MonoBehaviour
     public Image win;
     private Vector3 winpos;
     //what I based the seperate ui group on
-    private Vector3 canv;
+    private Vector3 mainPosition;
     //how much to curve the ball when shot
     public Slider CurveSlider;
 
     /// <summary>
     /// Shot phase: 0 aiming, 1 kicked, 2 curving after the 0.2 s delay.
     /// </summary>
-    private int s;
+    private int shotPhase;
     //use this to stop double calls on the start of the coroutine
-    private int st;
+    private int curveStarted;
 
     public Text ScoreText;
-    private int d;
+    private int direction;
    
     /// <summary>
     /// Shot result: 0 undecided, 1 scored, 2 missed. It also indexes wins, so wins needs at least
     /// three sprites.
     /// </summary>
-    private int h;
+    private int result;
 
     //score
     private int score;
@@ -85,11 +85,10 @@ public class kick : MonoBehaviour
 
         rb = ball.GetComponent<Rigidbody>();
 
-        CameraObject.GetComponent<Camera>();
 
         ScoreText.text = score.ToString();
 
-        canv = main.transform.localPosition;
+        mainPosition = main.transform.localPosition;
 
         winpos = win.transform.localPosition;
     }
@@ -114,14 +113,14 @@ public class kick : MonoBehaviour
             PowerIndicator.color = Color.red;
         }
 
-        if (s == 1 && st == 0)
+        if (shotPhase == 1 && curveStarted == 0)
         {
-            st = 1;
+            curveStarted = 1;
             StartCoroutine(Curve());
         }
 
         //during the small window of time curve the ball
-        if (s == 2)
+        if (shotPhase == 2)
         {
            // Curve moves the ball in its own local space every frame until the reload, e.g. a
            // value of 3 moves it 3 units per second.
@@ -143,34 +142,34 @@ public class kick : MonoBehaviour
         // Launch speed equals the slider value along the boot's negative right axis. Power 30
         // gives 30 units per second.
         rb.velocity = -boot.transform.right * PowerSlider.value;
-        s = 1;
+        shotPhase = 1;
         // Moves the aiming UI group to x 3000, off screen, for the rest of the shot.
-        canv.x = 3000;
+        mainPosition.x = 3000;
 
-        main.transform.localPosition = canv;
+        main.transform.localPosition = mainPosition;
 
         // If the shot is still undecided four seconds after the kick, it becomes a miss.
-        StartCoroutine(tme());
+        StartCoroutine(ShotTimeout());
     }
 
     IEnumerator Curve()
     {
         yield return new WaitForSeconds(.2f);
-        s = 2;
+        shotPhase = 2;
     }
 
     public void right()
     {
-        d = 1;
+        direction = 1;
     }
 
     public void left()
     {
-        d = 2;
+        direction = 2;
     }
 
     /// <summary>
-    /// Scoring tags count only while h is 0, so the first target hit decides the shot and later
+    /// Scoring tags count only while result is 0, so the first target hit decides the shot and later
     /// triggers are ignored. win and one give 1 point, two gives 2, tree gives 3.
     /// </summary>
     void OnTriggerEnter(Collider col)
@@ -185,16 +184,16 @@ public class kick : MonoBehaviour
         if(col.gameObject.tag == "win")
         {
             Debug.Log("win");
-            if (h == 0)
+            if (result == 0)
             {
                 StartCoroutine(reload());
-                h = 1;
+                result = 1;
                 score++;
 
                 PlayerPrefs.SetInt("score", score);
 
                 // wins[1] is the score banner. Setting x to 0 brings it into view.
-                win.GetComponent<Image>().overrideSprite = wins[h];
+                win.GetComponent<Image>().overrideSprite = wins[result];
                 winpos.x = 0;
 
                 win.transform.localPosition = winpos;
@@ -210,9 +209,9 @@ public class kick : MonoBehaviour
 
         // Hitting the wall ends the run. A higher score is saved, the running score goes back to
         // 0, and the scene reloads.
-        if(col.gameObject.tag == "wall" && h == 0)
+        if(col.gameObject.tag == "wall" && result == 0)
         {
-            h = 2;
+            result = 2;
 
             if(score > hsc)
             {
@@ -238,7 +237,7 @@ public class kick : MonoBehaviour
             }
                     PlayerPrefs.SetInt("score", 0);
 
-            win.GetComponent<Image>().overrideSprite = wins[h];
+            win.GetComponent<Image>().overrideSprite = wins[result];
             winpos.x = 0;
 
             win.transform.localPosition = winpos;
@@ -248,15 +247,15 @@ public class kick : MonoBehaviour
         if (col.gameObject.tag == "tree")
         {
             Debug.Log("win");
-            if (h == 0)
+            if (result == 0)
             {
                 StartCoroutine(reload());
-                h = 1;
+                result = 1;
                 score += 3;
 
                 PlayerPrefs.SetInt("score", score);
 
-                win.GetComponent<Image>().overrideSprite = wins[h];
+                win.GetComponent<Image>().overrideSprite = wins[result];
                 winpos.x = 0;
 
                 win.transform.localPosition = winpos;
@@ -266,15 +265,15 @@ public class kick : MonoBehaviour
         if (col.gameObject.tag == "two")
         {
             Debug.Log("win");
-            if (h == 0)
+            if (result == 0)
             {
                 StartCoroutine(reload());
-                h = 1;
+                result = 1;
                 score += 2;
 
                 PlayerPrefs.SetInt("score", score);
 
-                win.GetComponent<Image>().overrideSprite = wins[h];
+                win.GetComponent<Image>().overrideSprite = wins[result];
                 winpos.x = 0;
 
                 win.transform.localPosition = winpos;
@@ -284,15 +283,15 @@ public class kick : MonoBehaviour
         if (col.gameObject.tag == "one")
         {
             Debug.Log("win");
-            if (h == 0)
+            if (result == 0)
             {
                 StartCoroutine(reload());
-                h = 1;
+                result = 1;
                 score++;
 
                 PlayerPrefs.SetInt("score", score);
 
-                win.GetComponent<Image>().overrideSprite = wins[h];
+                win.GetComponent<Image>().overrideSprite = wins[result];
                 winpos.x = 0;
 
                 win.transform.localPosition = winpos;
@@ -316,11 +315,11 @@ public class kick : MonoBehaviour
         Debug.Log("onit");
         yield return new WaitForSeconds(1f);
 
-        // This is checked after the wait, because a goal in that second sets h to 1 and cancels
+        // This is checked after the wait, because a goal in that second sets result to 1 and cancels
         // the miss.
-        if (h == 0)
+        if (result == 0)
         {
-            h = 2;
+            result = 2;
 
             if (score > hsc)
             {
@@ -348,7 +347,7 @@ public class kick : MonoBehaviour
             PlayerPrefs.SetInt("score", 0);
 
 
-            win.GetComponent<Image>().overrideSprite = wins[h];
+            win.GetComponent<Image>().overrideSprite = wins[result];
             winpos.x = 0;
 
             win.transform.localPosition = winpos;
@@ -357,7 +356,7 @@ public class kick : MonoBehaviour
         }
     }
 
-    IEnumerator tme()
+    IEnumerator ShotTimeout()
     {
          yield return new WaitForSeconds(4f);
 
