@@ -10,7 +10,6 @@ public class bootroom : MonoBehaviour {
     {
         // Index into BootMaterials. An unsaved choice reads 0, which is the free boot.
         style = PlayerPrefs.GetInt("bt");
-        gameObject.GetComponent<MeshRenderer>();
         gameObject.GetComponent<MeshRenderer>().material = BootMaterials[style];
     }
 	

@@ -23,10 +23,10 @@ public class bootsale : MonoBehaviour
     /// High scores are read once in Start, so changes made elsewhere show only after the scene
     /// reloads.
     /// </summary>
-    private int h1;
-    private int h2;
-    private int h3;
-    private int h4;
+    private int crossbarHighScore;
+    private int topBinsHighScore;
+    private int freekickHighScore;
+    private int freekickTopBinsHighScore;
 
     public Button buut;
 
@@ -35,17 +35,13 @@ public class bootsale : MonoBehaviour
 
     void Start ()
     {
-        h1 = PlayerPrefs.GetInt("cbhs");
-        h2 = PlayerPrefs.GetInt("tbhs");
-        h3 = PlayerPrefs.GetInt("fkhs");
-        h4 = PlayerPrefs.GetInt("fths");
+        crossbarHighScore = PlayerPrefs.GetInt("cbhs");
+        topBinsHighScore = PlayerPrefs.GetInt("tbhs");
+        freekickHighScore = PlayerPrefs.GetInt("fkhs");
+        freekickTopBinsHighScore = PlayerPrefs.GetInt("fths");
 
         // Browsing starts on the boot that is equipped now.
         boot = PlayerPrefs.GetInt("bt");
-
-        buut.GetComponent<Image>();
-        
-        gameObject.GetComponent<MeshRenderer>();
 	}
 	
 	/// <summary>
@@ -76,24 +72,24 @@ public class bootsale : MonoBehaviour
             PrimaryDescription.text = "score 5 pts in crossbar and freekick challenge";
             SecondaryDescription.text = "score 2 pts in top bins and 10 in beat the board";
 
-            if (h1 < 4)
+            if (crossbarHighScore < 4)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h2 < 1)
+            if (topBinsHighScore < 1)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h3 < 4)
+            if (freekickHighScore < 4)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
             // All four scores must meet the thresholds together (here 5, 2, 5 and 10). If any one
             // is short, the boot stays locked.
-            if (h1 < 5 || h2 < 2 || h3 < 5 || h4 < 10)
+            if (crossbarHighScore < 5 || topBinsHighScore < 2 || freekickHighScore < 5 || freekickTopBinsHighScore < 10)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
@@ -121,22 +117,22 @@ public class bootsale : MonoBehaviour
             PrimaryDescription.text = "score 10 pts in crossbar and freekick challenge";
             SecondaryDescription.text = "score 5 pts in top bins and 25 in beat the board";
 
-            if (h1 < 9)
+            if (crossbarHighScore < 9)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h2 < 4)
+            if (topBinsHighScore < 4)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h3 < 9)
+            if (freekickHighScore < 9)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h1 < 10 || h2 < 5 || h3 < 10 || h4 < 25)
+            if (crossbarHighScore < 10 || topBinsHighScore < 5 || freekickHighScore < 10 || freekickTopBinsHighScore < 25)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
@@ -162,22 +158,22 @@ public class bootsale : MonoBehaviour
             PrimaryDescription.text = "score 20 pts in crossbar and freekick challenge";
             SecondaryDescription.text = "score 10 pts in top bins and 50 in beat the board";
 
-            if (h1 < 19)
+            if (crossbarHighScore < 19)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h2 < 9)
+            if (topBinsHighScore < 9)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h3 < 19)
+            if (freekickHighScore < 19)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
 
-            if (h1 < 20 || h2 < 10 || h3 < 20 || h4 < 50)
+            if (crossbarHighScore < 20 || topBinsHighScore < 10 || freekickHighScore < 20 || freekickTopBinsHighScore < 50)
             {
                 buut.GetComponent<Image>().sprite = UnlockSprites[0];
             }
@@ -248,19 +244,19 @@ public class bootsale : MonoBehaviour
             buut.GetComponent<Image>().sprite = UnlockSprites[2];
             Debug.Log("eq"+boot);
         }
-        if(boot == 1 && h1 >= 5 && h3 >= 5 && h2 >= 2 && h4 >= 10)
+        if(boot == 1 && crossbarHighScore >= 5 && freekickHighScore >= 5 && topBinsHighScore >= 2 && freekickTopBinsHighScore >= 10)
         {
             PlayerPrefs.SetInt("bt", boot);
             buut.GetComponent<Image>().sprite = UnlockSprites[2];
             Debug.Log("eq" + boot);
         }
-        if (boot == 2 && h1 >= 10 && h3 >= 10 && h2 >= 5 && h4 >= 25)
+        if (boot == 2 && crossbarHighScore >= 10 && freekickHighScore >= 10 && topBinsHighScore >= 5 && freekickTopBinsHighScore >= 25)
         {
             PlayerPrefs.SetInt("bt", boot);
             buut.GetComponent<Image>().sprite = UnlockSprites[2];
             Debug.Log("eq" + boot);
         }
-        if(boot == 3 && h1 >= 20 && h3 >= 20 && h2 >= 10 && h4 >= 50)
+        if(boot == 3 && crossbarHighScore >= 20 && freekickHighScore >= 20 && topBinsHighScore >= 10 && freekickTopBinsHighScore >= 50)
         {
             PlayerPrefs.SetInt("bt", boot);
             buut.GetComponent<Image>().sprite = UnlockSprites[2];

@@ -15,20 +15,20 @@ public class mainmanager : MonoBehaviour
 
     public Text crossbarHighText, topBinsHighText, freekickHighText, freekickTopBinsHighText;
 
-    private int h1, h2, h3, h4;
+    private int crossbarHighScore, topBinsHighScore, freekickHighScore, freekickTopBinsHighScore;
 
     void Start ()
     {
         // High scores that were never saved read as 0.
-        h1 = PlayerPrefs.GetInt("cbhs");
-        h2 = PlayerPrefs.GetInt("tbhs");
-        h3 = PlayerPrefs.GetInt("fkhs");
-        h4 = PlayerPrefs.GetInt("fths");
+        crossbarHighScore = PlayerPrefs.GetInt("cbhs");
+        topBinsHighScore = PlayerPrefs.GetInt("tbhs");
+        freekickHighScore = PlayerPrefs.GetInt("fkhs");
+        freekickTopBinsHighScore = PlayerPrefs.GetInt("fths");
 
-        crossbarHighText.text = h1.ToString();
-        topBinsHighText.text = h2.ToString();
-        freekickHighText.text = h3.ToString();
-        freekickTopBinsHighText.text = h4.ToString();
+        crossbarHighText.text = crossbarHighScore.ToString();
+        topBinsHighText.text = topBinsHighScore.ToString();
+        freekickHighText.text = freekickHighScore.ToString();
+        freekickTopBinsHighText.text = freekickTopBinsHighScore.ToString();
 
     }
 	
