@@ -29,7 +29,7 @@ public class boot : MonoBehaviour
 
         if (OrbitSlider.value > 1)
         {
-            OrbitAround2();
+            OrbitAroundBack();
         }
 
         if (lean.value > 1)
@@ -48,7 +48,7 @@ public class boot : MonoBehaviour
         transform.RotateAround(ball.transform.position, Vector3.up, speed * Time.deltaTime);
     }
 
-    void OrbitAround2()
+    void OrbitAroundBack()
     {
         transform.RotateAround(ball.transform.position, Vector3.down, speed * Time.deltaTime);
     }

@@ -11,19 +11,19 @@ public class mainmenu : MonoBehaviour
 
     public int speed;
 
-    private int s;
+    private int spinning;
 
     private int boot;
     // Use this for initialization
     void Start () {
 
-        StartCoroutine(sti());
+        StartCoroutine(SpinAfterDelay());
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-        if (s >= 1)
+        if (spinning >= 1)
         {
             transform.RotateAround(gameObject.transform.position, Vector3.up, speed * Time.deltaTime);
         }
@@ -33,9 +33,9 @@ public class mainmenu : MonoBehaviour
     /// Half a second after start, the object begins spinning around its own position at speed
     /// degrees per second.
     /// </summary>
-    IEnumerator sti()
+    IEnumerator SpinAfterDelay()
     {
         yield return new WaitForSeconds(0.5f);
-        s++;
+        spinning++;
     }
 }

@@ -8,7 +8,7 @@ public class timer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        StartCoroutine(Time());
+        StartCoroutine(LoadNextScene());
 	}
 	
 	// Update is called once per frame
@@ -19,7 +19,7 @@ public class timer : MonoBehaviour {
     /// <summary>
     /// The intro scene is held for three seconds, then the tutorial opens.
     /// </summary>
-    IEnumerator Time()
+    IEnumerator LoadNextScene()
     {
         yield return new WaitForSeconds(3);
 

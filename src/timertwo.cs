@@ -8,7 +8,7 @@ public class timertwo : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        StartCoroutine(Time());
+        StartCoroutine(LoadNextScene());
     }
 	
 	// Update is called once per frame
@@ -19,7 +19,7 @@ public class timertwo : MonoBehaviour {
     /// <summary>
     /// This scene is held for two seconds before snim loads.
     /// </summary>
-    IEnumerator Time()
+    IEnumerator LoadNextScene()
     {
         yield return new WaitForSeconds(2);
 
