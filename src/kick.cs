@@ -85,7 +85,6 @@ public class kick : MonoBehaviour
 
         rb = ball.GetComponent<Rigidbody>();
 
-
         ScoreText.text = score.ToString();
 
         mainPosition = main.transform.localPosition;
